@@ -1,0 +1,5 @@
+using Telerik.Web.UI;
+
+public partial class RadGridAutomaticCrudOperations : System.Web.UI.Page
+{
+}
