@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Web;
 using System.Web.Http;
 using System.Web.Routing;
@@ -20,6 +21,10 @@ namespace WebApplication1
                 routeTemplate: "api/{controller}/{id}",
                 defaults: new { id = RouteParameter.Optional }
             );
+
+            //Mono's SQLite membership store leaves its password rules to this event
+            Membership.ValidatingPassword += (s, args) => args.Cancel = args.Password.Length < Membership.MinRequiredPasswordLength
+                || args.Password.Count(c => !char.IsLetterOrDigit(c)) < Membership.MinRequiredNonAlphanumericCharacters;
         }
 
         void Application_End(object sender, EventArgs e)

@@ -39,10 +39,11 @@ namespace WebApplication1.Api
         /// 
         /// Sample Request: http://localhost:45567/api/customers       
         /// </summary>
+        [Queryable]
         public IQueryable<Customer> Get()
         {
             //Return an IQueryable of type Customer
-            //By returning an IQueryable, OData support is automatic
+            //By returning an IQueryable marked [Queryable], OData support is automatic
             //The calling client can then easily sort, filter, etc. the dataset
             return repository.Get();
         }
@@ -103,7 +104,7 @@ namespace WebApplication1.Api
         {
             if (!ModelState.IsValid)
             {
-                return Request.CreateResponse(HttpStatusCode.BadRequest,ModelState.ToJson());
+                return new HttpResponseMessage(HttpStatusCode.BadRequest) { Content = new StringContent(ModelState.ToJson().ToString(), System.Text.Encoding.UTF8, "application/json") };
             }
 
             //Model looks good, let's save to the database

@@ -1,0 +1,72 @@
+using System.Net;
+using System.Net.Http.Json;
+using System.Text.Json;
+using Xunit;
+
+namespace WebApplication1.Tests
+{
+    [Collection("site")]
+    public class ApiTests
+    {
+        private readonly HttpClient http = new Browser().Http;
+
+        private JsonElement[] List(string query = "") => http.GetFromJsonAsync<JsonElement[]>("api/customers" + query).Result;
+
+        private HttpResponseMessage Post(object customer) => http.PostAsJsonAsync("api/customers", customer).Result;
+
+        private static int Id(HttpResponseMessage created) => created.Content.ReadFromJsonAsync<JsonElement>().Result.GetProperty("Id").GetInt32();
+
+        [Fact]
+        public void StartedSiteServesTheHomePageInsideTheMasterPageAndTheApi()
+        {
+            Assert.Contains("HeadAboutLink\" href=\"About.aspx\"", new Browser().Get(""));
+            Assert.Contains(List(), c => c.GetProperty("LastName").GetString() == "Wren");
+        }
+
+        [Fact]
+        public void GetAppliesODataOptions()
+        {
+            var page = List("?$filter=Id lt 20&$orderby=LastName&$skip=1&$top=2");
+            Assert.Equal(new[] { "Linde", "Quell" }, page.Select(c => c.GetProperty("LastName").GetString()));
+        }
+
+        [Fact]
+        public void GetByIdFindsACustomerAndRefusesAnUnknownOne()
+        {
+            Assert.Equal("Olga", http.GetFromJsonAsync<JsonElement>("api/customers/56").Result.GetProperty("FirstName").GetString());
+            var missing = http.GetAsync("api/customers/999").Result;
+            Assert.Equal((HttpStatusCode.NotFound, "Invalid Customer"), (missing.StatusCode, missing.ReasonPhrase));
+        }
+
+        [Fact]
+        public void PostCreatesTheNextIdAndRefusesAMissingName()
+        {
+            var next = List().Max(c => c.GetProperty("Id").GetInt32()) + 1;
+            var created = http.PostAsync("api/customers", new FormUrlEncodedContent(new Dictionary<string, string> { ["FirstName"] = "Gus", ["LastName"] = "Post" })).Result;
+            Assert.Equal((HttpStatusCode.Created, next), (created.StatusCode, Id(created)));
+            Assert.EndsWith("/api/customers/" + next, created.Headers.Location.ToString());
+
+            var refused = Post(new { FirstName = "Gus" });
+            Assert.Equal(HttpStatusCode.BadRequest, refused.StatusCode);
+            Assert.Contains("The LastName field is required.", refused.Content.ReadFromJsonAsync<string[]>().Result);
+        }
+
+        [Fact]
+        public void PutChangesACustomerAndRefusesAnUnknownOne()
+        {
+            var id = Id(Post(new { FirstName = "Hal", LastName = "Before" }));
+            Assert.Equal(HttpStatusCode.OK, http.PutAsJsonAsync("api/customers", new { Id = id, FirstName = "Hal", LastName = "After" }).Result.StatusCode);
+            Assert.Equal("After", http.GetFromJsonAsync<JsonElement>("api/customers/" + id).Result.GetProperty("LastName").GetString());
+            Assert.Equal(HttpStatusCode.NotFound, http.PutAsJsonAsync("api/customers", new { Id = 999 }).Result.StatusCode);
+        }
+
+        [Fact]
+        public void DeleteRemovesACustomerOnce()
+        {
+            var id = Id(Post(new { FirstName = "Ida", LastName = "Gone" }));
+            Assert.Equal(HttpStatusCode.NoContent, http.DeleteAsync("api/customers/" + id).Result.StatusCode);
+            Assert.Equal(HttpStatusCode.NotFound, http.GetAsync("api/customers/" + id).Result.StatusCode);
+            Assert.Equal(HttpStatusCode.NotFound, http.DeleteAsync("api/customers/" + id).Result.StatusCode);
+        }
+    }
+}

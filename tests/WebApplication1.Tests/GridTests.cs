@@ -1,0 +1,78 @@
+using System.Net;
+using System.Net.Http.Json;
+using System.Text.Json;
+using OpenQA.Selenium;
+using OpenQA.Selenium.Support.UI;
+using Xunit;
+
+namespace WebApplication1.Tests
+{
+    [Collection("site")]
+    public sealed class GridTests : IDisposable
+    {
+        private readonly HttpClient http = new Browser().Http;
+        private readonly IWebDriver driver = Site.Chrome();
+
+        public void Dispose() => driver.Quit();
+
+        private string LastName(int id) => http.GetFromJsonAsync<JsonElement>("api/customers/" + id).Result.GetProperty("LastName").GetString();
+
+        private IWebElement Find(string xpath) => new WebDriverWait(driver, TimeSpan.FromSeconds(10)).Until(d => d.FindElements(By.XPath(xpath)).FirstOrDefault());
+
+        private IWebElement Type(string xpath, string text)
+        {
+            var input = Find(xpath);
+            input.Clear();
+            input.SendKeys(text);
+            return input;
+        }
+
+        [Fact]
+        public void EditableSavesAnEditFromTheWindowAndCancelSavesNothing()
+        {
+            var id = http.PostAsJsonAsync("api/customers", new { FirstName = "Jan", LastName = "Window" }).Result.Content.ReadFromJsonAsync<JsonElement>().Result.GetProperty("Id").GetInt32();
+            driver.Navigate().GoToUrl(Site.Root + "Editable.aspx");
+            Find("//tr[td='Window']").Click();
+            Assert.Equal(id.ToString(), driver.FindElement(By.Id("customerId")).GetAttribute("value"));
+            Type("//input[@id='customerLastName']", "Saved");
+            Find("//input[@id='btnSaveCustomer']").Click();
+            Find("//tr[td='Saved']");
+            Assert.False(driver.FindElement(By.Id("CustomerEditWindow")).Displayed);
+            Assert.Equal("Saved", LastName(id));
+
+            Find("//tr[td='Saved']").Click();
+            Type("//input[@id='customerLastName']", "Cancelled");
+            Find("//input[@id='btnCancelCustomer']").Click();
+            Assert.False(driver.FindElement(By.Id("CustomerEditWindow")).Displayed);
+            Assert.Equal("Saved", LastName(id));
+        }
+
+        [Fact]
+        public void AutomaticGridInsertsUpdatesAndDeletesAfterConfirmingAndShowsTheApisMessages()
+        {
+            driver.Navigate().GoToUrl(Site.Root + "RadGridAutomaticCrudOperations.aspx");
+            Find("//button[.='Add new record']").Click();
+            var count = http.GetFromJsonAsync<JsonElement[]>("api/customers").Result.Length;
+            Find("//button[.='Insert']").Click();
+            Find("//div[contains(., 'The LastName field is required.')]");
+            Assert.Equal(count, http.GetFromJsonAsync<JsonElement[]>("api/customers").Result.Length);
+
+            Type("(//table//input)[1]", "Kai");
+            Type("(//table//input)[2]", "Inserted");
+            Find("//button[.='Insert']").Click();
+            var id = int.Parse(Find("//tr[td='Inserted']/td").Text);
+            Assert.Equal("Inserted", LastName(id));
+
+            Find("//tr[td='Inserted']//button[.='Edit']").Click();
+            Type("(//table//input)[2]", "Updated");
+            Find("//button[.='Update']").Click();
+            Find("//tr[td='Updated']//button[.='Delete']");
+            Assert.Equal("Updated", LastName(id));
+
+            Find("//tr[td='Updated']//button[.='Delete']").Click();
+            driver.SwitchTo().Alert().Accept();
+            new WebDriverWait(driver, TimeSpan.FromSeconds(10)).Until(d => d.FindElements(By.XPath("//tr[td='Updated']")).Count == 0);
+            Assert.Equal(HttpStatusCode.NotFound, http.GetAsync("api/customers/" + id).Result.StatusCode);
+        }
+    }
+}
