@@ -8,7 +8,7 @@ dotnet build "$site" -nologo -v q
 [ -f "$site/App_Data/aspnetdb.sqlite" ] || sqlite3 "$site/App_Data/aspnetdb.sqlite" < "$site/App_Data/aspnetdb.sql"
 tmp=$(mktemp -d)
 trap 'kill $(jobs -p) 2>/dev/null; rm -rf "$tmp"' EXIT
-fastcgi-mono-server4 --applications=/:"$site" --socket=tcp:127.0.0.1:$((port + 1)) &
+HOME=$tmp fastcgi-mono-server4 --applications=/:"$site" --socket=tcp:127.0.0.1:$((port + 1)) &
 cat > "$tmp/nginx.conf" <<CONF
 daemon off; pid $tmp/nginx.pid; error_log stderr;
 events {}

@@ -8,11 +8,10 @@ namespace WebApplication1.Tests
     [Collection("site")]
     public class ApiTests
     {
-        private readonly HttpClient http = new Browser().Http;
+        private readonly Browser api = new Browser();
+        private HttpClient http => api.Http;
 
-        private JsonElement[] List(string query = "") => http.GetFromJsonAsync<JsonElement[]>("api/customers" + query).Result;
-
-        private HttpResponseMessage Post(object customer) => http.PostAsJsonAsync("api/customers", customer).Result;
+        private JsonElement[] List(string query = "") => api.Json("api/customers" + query).EnumerateArray().ToArray();
 
         private static int Id(HttpResponseMessage created) => created.Content.ReadFromJsonAsync<JsonElement>().Result.GetProperty("Id").GetInt32();
 
@@ -33,7 +32,7 @@ namespace WebApplication1.Tests
         [Fact]
         public void GetByIdFindsACustomerAndRefusesAnUnknownOne()
         {
-            Assert.Equal("Olga", http.GetFromJsonAsync<JsonElement>("api/customers/56").Result.GetProperty("FirstName").GetString());
+            Assert.Equal("Olga", api.Json("api/customers/56").GetProperty("FirstName").GetString());
             var missing = http.GetAsync("api/customers/999").Result;
             Assert.Equal((HttpStatusCode.NotFound, "Invalid Customer"), (missing.StatusCode, missing.ReasonPhrase));
         }
@@ -46,7 +45,7 @@ namespace WebApplication1.Tests
             Assert.Equal((HttpStatusCode.Created, next), (created.StatusCode, Id(created)));
             Assert.EndsWith("/api/customers/" + next, created.Headers.Location.ToString());
 
-            var refused = Post(new { FirstName = "Gus" });
+            var refused = api.Post(new { FirstName = "Gus" });
             Assert.Equal(HttpStatusCode.BadRequest, refused.StatusCode);
             Assert.Contains("The LastName field is required.", refused.Content.ReadFromJsonAsync<string[]>().Result);
         }
@@ -54,16 +53,16 @@ namespace WebApplication1.Tests
         [Fact]
         public void PutChangesACustomerAndRefusesAnUnknownOne()
         {
-            var id = Id(Post(new { FirstName = "Hal", LastName = "Before" }));
+            var id = Id(api.Post(new { FirstName = "Hal", LastName = "Before" }));
             Assert.Equal(HttpStatusCode.OK, http.PutAsJsonAsync("api/customers", new { Id = id, FirstName = "Hal", LastName = "After" }).Result.StatusCode);
-            Assert.Equal("After", http.GetFromJsonAsync<JsonElement>("api/customers/" + id).Result.GetProperty("LastName").GetString());
+            Assert.Equal("After", api.Json("api/customers/" + id).GetProperty("LastName").GetString());
             Assert.Equal(HttpStatusCode.NotFound, http.PutAsJsonAsync("api/customers", new { Id = 999 }).Result.StatusCode);
         }
 
         [Fact]
         public void DeleteRemovesACustomerOnce()
         {
-            var id = Id(Post(new { FirstName = "Ida", LastName = "Gone" }));
+            var id = Id(api.Post(new { FirstName = "Ida", LastName = "Gone" }));
             Assert.Equal(HttpStatusCode.NoContent, http.DeleteAsync("api/customers/" + id).Result.StatusCode);
             Assert.Equal(HttpStatusCode.NotFound, http.GetAsync("api/customers/" + id).Result.StatusCode);
             Assert.Equal(HttpStatusCode.NotFound, http.DeleteAsync("api/customers/" + id).Result.StatusCode);

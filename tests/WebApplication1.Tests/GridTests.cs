@@ -10,12 +10,12 @@ namespace WebApplication1.Tests
     [Collection("site")]
     public sealed class GridTests : IDisposable
     {
-        private readonly HttpClient http = new Browser().Http;
+        private readonly Browser api = new Browser();
         private readonly IWebDriver driver = Site.Chrome();
 
         public void Dispose() => driver.Quit();
 
-        private string LastName(int id) => http.GetFromJsonAsync<JsonElement>("api/customers/" + id).Result.GetProperty("LastName").GetString();
+        private string LastName(int id) => api.Json("api/customers/" + id).GetProperty("LastName").GetString();
 
         private IWebElement Find(string xpath) => new WebDriverWait(driver, TimeSpan.FromSeconds(10)).Until(d => d.FindElements(By.XPath(xpath)).FirstOrDefault());
 
@@ -30,7 +30,7 @@ namespace WebApplication1.Tests
         [Fact]
         public void EditableSavesAnEditFromTheWindowAndCancelSavesNothing()
         {
-            var id = http.PostAsJsonAsync("api/customers", new { FirstName = "Jan", LastName = "Window" }).Result.Content.ReadFromJsonAsync<JsonElement>().Result.GetProperty("Id").GetInt32();
+            var id = api.Post(new { FirstName = "Jan", LastName = "Window" }).Content.ReadFromJsonAsync<JsonElement>().Result.GetProperty("Id").GetInt32();
             driver.Navigate().GoToUrl(Site.Root + "Editable.aspx");
             Find("//tr[td='Window']").Click();
             Assert.Equal(id.ToString(), driver.FindElement(By.Id("customerId")).GetAttribute("value"));
@@ -52,10 +52,10 @@ namespace WebApplication1.Tests
         {
             driver.Navigate().GoToUrl(Site.Root + "RadGridAutomaticCrudOperations.aspx");
             Find("//button[.='Add new record']").Click();
-            var count = http.GetFromJsonAsync<JsonElement[]>("api/customers").Result.Length;
+            var count = api.Json("api/customers").GetArrayLength();
             Find("//button[.='Insert']").Click();
             Find("//div[contains(., 'The LastName field is required.')]");
-            Assert.Equal(count, http.GetFromJsonAsync<JsonElement[]>("api/customers").Result.Length);
+            Assert.Equal(count, api.Json("api/customers").GetArrayLength());
 
             Type("(//table//input)[1]", "Kai");
             Type("(//table//input)[2]", "Inserted");
@@ -72,7 +72,7 @@ namespace WebApplication1.Tests
             Find("//tr[td='Updated']//button[.='Delete']").Click();
             driver.SwitchTo().Alert().Accept();
             new WebDriverWait(driver, TimeSpan.FromSeconds(10)).Until(d => d.FindElements(By.XPath("//tr[td='Updated']")).Count == 0);
-            Assert.Equal(HttpStatusCode.NotFound, http.GetAsync("api/customers/" + id).Result.StatusCode);
+            Assert.Equal(HttpStatusCode.NotFound, api.Http.GetAsync("api/customers/" + id).Result.StatusCode);
         }
     }
 }

@@ -1,5 +1,7 @@
 using System.Diagnostics;
 using System.Net;
+using System.Net.Http.Json;
+using System.Text.Json;
 using System.Text.RegularExpressions;
 using OpenQA.Selenium.Chrome;
 using Xunit;
@@ -46,6 +48,10 @@ namespace WebApplication1.Tests
         public string Html;
 
         public string Get(string url) => Read(Http.GetAsync(url).Result);
+
+        public JsonElement Json(string url) => Http.GetFromJsonAsync<JsonElement>(url).Result;
+
+        public HttpResponseMessage Post(object customer) => Http.PostAsJsonAsync("api/customers", customer).Result;
 
         /// <summary>Posts the page's form, setting the inputs whose names end in the given keys; a button is pressed only when given.</summary>
         public string Submit(params (string Name, string Value)[] fields)
