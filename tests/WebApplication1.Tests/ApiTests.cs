@@ -13,8 +13,6 @@ namespace WebApplication1.Tests
 
         private JsonElement[] List(string query = "") => api.Json("api/customers" + query).EnumerateArray().ToArray();
 
-        private static int Id(HttpResponseMessage created) => created.Content.ReadFromJsonAsync<JsonElement>().Result.GetProperty("Id").GetInt32();
-
         [Fact]
         public void StartedSiteServesTheHomePageInsideTheMasterPageAndTheApi()
         {
@@ -42,7 +40,7 @@ namespace WebApplication1.Tests
         {
             var next = List().Max(c => c.GetProperty("Id").GetInt32()) + 1;
             var created = http.PostAsync("api/customers", new FormUrlEncodedContent(new Dictionary<string, string> { ["FirstName"] = "Gus", ["LastName"] = "Post" })).Result;
-            Assert.Equal((HttpStatusCode.Created, next), (created.StatusCode, Id(created)));
+            Assert.Equal((HttpStatusCode.Created, next), (created.StatusCode, Browser.Id(created)));
             Assert.EndsWith("/api/customers/" + next, created.Headers.Location.ToString());
 
             var refused = api.Post(new { FirstName = "Gus" });
@@ -53,7 +51,7 @@ namespace WebApplication1.Tests
         [Fact]
         public void PutChangesACustomerAndRefusesAnUnknownOne()
         {
-            var id = Id(api.Post(new { FirstName = "Hal", LastName = "Before" }));
+            var id = Browser.Id(api.Post(new { FirstName = "Hal", LastName = "Before" }));
             Assert.Equal(HttpStatusCode.OK, http.PutAsJsonAsync("api/customers", new { Id = id, FirstName = "Hal", LastName = "After" }).Result.StatusCode);
             Assert.Equal("After", api.Json("api/customers/" + id).GetProperty("LastName").GetString());
             Assert.Equal(HttpStatusCode.NotFound, http.PutAsJsonAsync("api/customers", new { Id = 999 }).Result.StatusCode);
@@ -62,7 +60,7 @@ namespace WebApplication1.Tests
         [Fact]
         public void DeleteRemovesACustomerOnce()
         {
-            var id = Id(api.Post(new { FirstName = "Ida", LastName = "Gone" }));
+            var id = Browser.Id(api.Post(new { FirstName = "Ida", LastName = "Gone" }));
             Assert.Equal(HttpStatusCode.NoContent, http.DeleteAsync("api/customers/" + id).Result.StatusCode);
             Assert.Equal(HttpStatusCode.NotFound, http.GetAsync("api/customers/" + id).Result.StatusCode);
             Assert.Equal(HttpStatusCode.NotFound, http.DeleteAsync("api/customers/" + id).Result.StatusCode);

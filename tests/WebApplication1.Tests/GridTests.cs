@@ -30,7 +30,7 @@ namespace WebApplication1.Tests
         [Fact]
         public void EditableSavesAnEditFromTheWindowAndCancelSavesNothing()
         {
-            var id = api.Post(new { FirstName = "Jan", LastName = "Window" }).Content.ReadFromJsonAsync<JsonElement>().Result.GetProperty("Id").GetInt32();
+            var id = Browser.Id(api.Post(new { FirstName = "Jan", LastName = "Window" }));
             driver.Navigate().GoToUrl(Site.Root + "Editable.aspx");
             Find("//tr[td='Window']").Click();
             Assert.Equal(id.ToString(), driver.FindElement(By.Id("customerId")).GetAttribute("value"));

@@ -53,6 +53,8 @@ namespace WebApplication1.Tests
 
         public HttpResponseMessage Post(object customer) => Http.PostAsJsonAsync("api/customers", customer).Result;
 
+        public static int Id(HttpResponseMessage created) => created.Content.ReadFromJsonAsync<JsonElement>().Result.GetProperty("Id").GetInt32();
+
         /// <summary>Posts the page's form, setting the inputs whose names end in the given keys; a button is pressed only when given.</summary>
         public string Submit(params (string Name, string Value)[] fields)
         {
