@@ -36,7 +36,7 @@ namespace WebApplication1.Tests
         }
 
         [Fact]
-        public void PostCreatesTheNextIdAndRefusesAMissingName()
+        public void PostCreatesTheNextIdEvenWhenConcurrentAndRefusesAMissingNameOrBody()
         {
             var next = List().Max(c => c.GetProperty("Id").GetInt32()) + 1;
             var created = http.PostAsync("api/customers", new FormUrlEncodedContent(new Dictionary<string, string> { ["FirstName"] = "Gus", ["LastName"] = "Post" })).Result;
@@ -46,6 +46,13 @@ namespace WebApplication1.Tests
             var refused = api.Post(new { FirstName = "Gus" });
             Assert.Equal(HttpStatusCode.BadRequest, refused.StatusCode);
             Assert.Contains("The LastName field is required.", refused.Content.ReadFromJsonAsync<string[]>().Result);
+            Assert.Equal(HttpStatusCode.BadRequest, http.PostAsync("api/customers", new StringContent("", null, "application/json")).Result.StatusCode);
+
+            var twentyAtATime = new HttpClient(new SocketsHttpHandler { MaxConnectionsPerServer = 20 }) { BaseAddress = http.BaseAddress };
+            var concurrent = Task.WhenAll(Enumerable.Range(0, 1000).Select(i => twentyAtATime.PostAsJsonAsync("api/customers", new { FirstName = "Max", LastName = "Race" }))).Result;
+            Assert.All(concurrent, response => Assert.Equal(HttpStatusCode.Created, response.StatusCode));
+            Assert.Equal(1000, concurrent.Select(Browser.Id).Distinct().Count());
+            foreach (var response in concurrent) http.DeleteAsync(response.Headers.Location).Wait();
         }
 
         [Fact]
@@ -55,6 +62,7 @@ namespace WebApplication1.Tests
             Assert.Equal(HttpStatusCode.OK, http.PutAsJsonAsync("api/customers", new { Id = id, FirstName = "Hal", LastName = "After" }).Result.StatusCode);
             Assert.Equal("After", api.Json("api/customers/" + id).GetProperty("LastName").GetString());
             Assert.Equal(HttpStatusCode.NotFound, http.PutAsJsonAsync("api/customers", new { Id = 999 }).Result.StatusCode);
+            Assert.Equal(HttpStatusCode.NotFound, http.PutAsync("api/customers", new StringContent("", null, "application/json")).Result.StatusCode);
         }
 
         [Fact]

@@ -102,7 +102,7 @@ namespace WebApplication1.Api
         /// </summary>
         public HttpResponseMessage Post(NewCustomer newCustomerInfo)
         {
-            if (!ModelState.IsValid)
+            if (newCustomerInfo == null || !ModelState.IsValid)
             {
                 return new HttpResponseMessage(HttpStatusCode.BadRequest) { Content = new StringContent(ModelState.ToJson().ToString(), System.Text.Encoding.UTF8, "application/json") };
             }
@@ -136,7 +136,7 @@ namespace WebApplication1.Api
         /// </summary>
         public HttpResponseMessage Put(Customer updatedCustomer)
         {
-            var customer = repository.GetById(updatedCustomer.Id);
+            var customer = updatedCustomer == null ? null : repository.GetById(updatedCustomer.Id);
 
             HttpResponseMessage response;
 

@@ -17,16 +17,19 @@ namespace WebApplication1.DataAccess
         public void Add(Customer newCustomer)
         {
             //Generating a new PK
-            int key = 1;
-
-            if (inMemoryCustomers.Count > 0)
+            lock (inMemoryCustomers)
             {
-                key = inMemoryCustomers.Max(c => c.Id);
+                int key = 1;
+
+                if (inMemoryCustomers.Count > 0)
+                {
+                    key = inMemoryCustomers.Max(c => c.Id);
+                }
+
+                newCustomer.Id = key + 1;
+
+                inMemoryCustomers.Add(newCustomer);
             }
-
-            newCustomer.Id = key + 1;
-
-            inMemoryCustomers.Add(newCustomer);
         }
 
         public Customer GetById(int id)
@@ -38,13 +41,19 @@ namespace WebApplication1.DataAccess
         {
             if (customer != null)
             {
-                inMemoryCustomers.Remove(customer);
+                lock (inMemoryCustomers)
+                {
+                    inMemoryCustomers.Remove(customer);
+                }
             }
         }
 
         public IQueryable<Customer> Get()
         {
-            return inMemoryCustomers.AsQueryable();
+            lock (inMemoryCustomers)
+            {
+                return inMemoryCustomers.ToList().AsQueryable();
+            }
         }
     
         /// <summary>
