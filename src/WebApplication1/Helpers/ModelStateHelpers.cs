@@ -6,7 +6,7 @@ using System.Json;
 
 namespace WebApplication1.Helpers
 {
-    public static class ModalStateHelpers
+    public static class ModelStateHelpers
     {
         /// <summary>
         /// Convert ModelState object to serialized JSON for inclusion with an HTTP response message
@@ -15,11 +15,11 @@ namespace WebApplication1.Helpers
         /// Support for more errors is possible and can be changed to suit your specific needs.
         /// </summary>
         /// <returns>JSON array containing the first error message of each failing entry</returns>
-        public static JsonArray ToJson(this ModelStateDictionary modalState)
+        public static JsonArray ToJson(this ModelStateDictionary modelState)
         {
             var results = new JsonArray();
             //Loop through each entry in the model state dictionary
-            foreach (var state in modalState.Values)
+            foreach (var state in modelState.Values)
             {
                 //If there are any errors
                 if (state.Errors.Any())
